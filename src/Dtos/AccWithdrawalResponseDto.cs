@@ -1,0 +1,42 @@
+namespace QuaviNia.BaoFu.Payment.Dtos
+{
+    public class AccWithdrawalResponseDto
+    {
+        /// <summary>
+        /// 业务返回码 
+        /// 0:成功
+        /// 1:已处理
+        /// </summary>
+        public int RetCode { get; set; }
+
+
+        /// <summary>
+        /// 宝付错误码
+        /// </summary>
+        public string ErrorCode { get; set; }
+
+        public string ErrorMsg { get; set; }
+
+        /// <summary>
+        /// 商户交易流水号 (全局唯一,长度为8~30位的数字，字母)：20220929T1800000002
+        /// </summary>
+        public string TransSerialNo { get; set; }
+        /// <summary>
+        /// 宝付合同号
+        /// </summary>
+        public string ContractNo { get; set; }
+
+        /// <summary>
+        ///  取现状态 
+        ///  0:处理中 
+        ///  1:成功 
+        ///  2:取消
+        /// </summary>
+        public int State { get; set; }
+
+        /// <summary>
+        /// 交易备注
+        /// </summary>
+        public string TransRemark { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace QuaviNia.BaoFu.Payment.Dtos
+{
+    /// <summary>
+    /// 取消退款
+    /// </summary>
+    public class RealTimeIndependentAccountRefundCancelResponseDto
+    {
+        public bool Result { get; set; }
+    }
+}
