@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using QuaviNia.BaoFu.Common;
 using QuaviNia.BaoFu.Payment.Dtos;
 using QuaviNia.XTime.Helper;
-using QuaviNia.XTime.Common;
 using HttpUtil;
 using System;
 

@@ -10,7 +10,6 @@ using QuaviNia.BaoFu.Payment.Dtos;
 using QuaviNia.XTime.Helper;
 using HttpUtil;
 using System;
-using QuaviNia.XTime.Common;
 
 namespace QuaviNia.BaoFu.Payment
 {

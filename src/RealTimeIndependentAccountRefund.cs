@@ -65,7 +65,7 @@ namespace QuaviNia.BaoFu.Payment
 
                 //签名：签名原文（宝付v加密原样返回money）；加签方式：RSA （sha1WithRSA）
                 Log.LogInformation("签名拼接参数：" + strVerify);
-                strVerify = strVerify + "|" + JsonHelper.SerializeObject(input.Parms.RefundSplitInfoList);
+                strVerify = strVerify + "|" + dictVerify["refundSplitInfoList"];
                 string signData = SecurityUtil.SignatureUtils.encryptByRSA(strVerify, input.Option.PfxFileName, input.Option.PfxPwd);
 
                 dictVerify.Add("signData", signData);

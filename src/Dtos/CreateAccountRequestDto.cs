@@ -1,4 +1,3 @@
-using QuaviNia.BaoFu.Common.Attributes;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
