@@ -63,7 +63,7 @@ namespace QuaviNia.BaoFu.Payment
                     marketInfoDic.Add("remark", "营销");
                     content.Add("marketInfo", marketInfoDic);
                 }
-                else if (input.Parms.CallType.ToUpper().Equals("ASSURE_PAY") || input.Parms.CallType.ToUpper().Equals("ASSURE_PAYMENT") || input.Parms.CallType.ToUpper().Equals("ASSURE_PORTFOLIO_PAY") || input.Parms.CallType.ToUpper().Equals("PAYMENT_SPLIT"))
+                if (input.Parms.CallType.ToUpper().Equals("ASSURE_PAY") || input.Parms.CallType.ToUpper().Equals("ASSURE_PAYMENT") || input.Parms.CallType.ToUpper().Equals("ASSURE_PORTFOLIO_PAY") || input.Parms.CallType.ToUpper().Equals("PAYMENT_SPLIT"))
                 {
                     if (string.IsNullOrEmpty(input.Parms.SplitInfoList))
                     {

@@ -16,7 +16,7 @@ namespace QuaviNia.BaoFu.Payment
     /// </summary>
     public class RealTimeIndependentAccountRefund
     {
-        static readonly ILogger<RealTimeIndependentAccountRefund> Log = new LoggerFactory().CreateLogger<RealTimeIndependentAccountRefund>();
+        static readonly ILogger<RealTimeIndependentAccountRefund> Log = LoggerFactory.Create(builder => builder.AddConsole()).CreateLogger<RealTimeIndependentAccountRefund>();
 
        
         /// <summary>

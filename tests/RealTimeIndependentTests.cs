@@ -21,14 +21,14 @@ namespace QuaviNia.BaoFu.Payment.Tests
             _gateway = gateway;
         }
 
-        private ResponseData<JuHePaymentResponseDto> Pay(string splitInfoList)
+        private ResponseData<JuHePaymentResponseDto> Pay(string splitInfoList, string callType = "PAYMENT_SPLIT")
         {
             return RealTimeIndependentAccountPayment.JuHePayment(new JuHePaymentRequestDto
             {
                 Option = _gateway.SplitOption(),
                 Parms = new JuHePaymentParms
                 {
-                    LoginNo = "payer1", CallType = "PAYMENT_SPLIT", PaidType = "10", Amount = 1000, GoodsName = "商品",
+                    LoginNo = "payer1", CallType = callType, PaidType = "10", Amount = 1000, GoodsName = "商品",
                     NotifyUrl = "http://127.0.0.1/notify", IsRaw = IsRawType.Yes, SplitInfoList = splitInfoList
                 }
             });
@@ -184,6 +184,10 @@ namespace QuaviNia.BaoFu.Payment.Tests
             var noSplit = Pay(null);
             Assert.False(noSplit.Success);
             Assert.Contains("分账信息不能为空", noSplit.ErrorMsg);
+
+            var portfolioNoSplit = Pay(null, "ASSURE_PORTFOLIO_PAY");
+            Assert.False(portfolioNoSplit.Success);
+            Assert.Contains("分账信息不能为空", portfolioNoSplit.ErrorMsg);
 
             var unknown = Apply("TX-UNKNOWN", "RA0006");
             Assert.False(unknown.Success);
