@@ -29,12 +29,12 @@ namespace QuaviNia.BaoFu.Payment
 
                 #region 获取DataContent数据封包
                 //data_content
-                Dictionary<string, string> paramDict001 = new Dictionary<string, string>
+                Dictionary<string, string> dataContentDict = new Dictionary<string, string>
                 {
                     {"body", input.Body.ToJsonStr() },
                     {"header", input.Header.ToJsonStr() },
                 };
-                var dataContent = JsonHelper.SerializeObject(paramDict001);
+                var dataContent = JsonHelper.SerializeObject(dataContentDict);
                 Log.LogInformation("OpenAccount DataContentStr：{DataContentStr}", dataContent);
                 #endregion
 
@@ -46,14 +46,14 @@ namespace QuaviNia.BaoFu.Payment
                 //加密生成密文--上送公钥要加的密文（请求方）
                 var jiami = RSAUtil.EncryptRSAByPfx(dataContent, pfxFilePath, pfxFilePass);
                 //get请求url拼接 
-                Dictionary<string, string> paramDict002 = new Dictionary<string, string>{
+                Dictionary<string, string> urlParamDict = new Dictionary<string, string>{
                     { "memberId", input.Header.MemberId },//商户在宝付的唯一标识
                     { "terminalId", input.Header.TerminalId },//终端标识
                     { "serviceTp", input.Header.ServiceTp },//请求业务类型
                     { "verifyType", input.Header.VerifyType },//验签类型
                     { "content", jiami }                        //业务请求参数
                 };
-                var apiUrl = input.ApiUrl.Replace("{ServiceTp}", input.Header.ServiceTp) + "?" + HttpsUtil.GetParam(paramDict002);                
+                var apiUrl = input.ApiUrl.Replace("{ServiceTp}", input.Header.ServiceTp) + "?" + HttpsUtil.GetParam(urlParamDict);                
 
                 Log.LogInformation("OpenAccount apiUrl：{ApiUrl}", apiUrl);
 
@@ -73,44 +73,44 @@ namespace QuaviNia.BaoFu.Payment
                 var strDecrypt = SecurityUtil.RSAUtil.DecryptRSAByCer(ret, cerFilePath);
                 Log.LogInformation("返回结果值：{DecryptStr}", strDecrypt);
                 //直接对数据进行解封
-                var dict001 = JsonHelper.DeserializeStringToDictionary<string, object>(strDecrypt);
-                if (!dict001.ContainsKey("header"))
+                var responseDict = JsonHelper.DeserializeStringToDictionary<string, object>(strDecrypt);
+                if (!responseDict.ContainsKey("header"))
                 {
                     throw new Exception("Not Found Key [header]!");
                 }
                 //获取返回码---0000表示验签通过
-                var dict002 = JsonHelper.DeserializeStringToDictionary<string, object>(dict001["header"].ToString());
-                if (dict002["sysRespCode"].ToString() != "S_0000")
+                var headerDict = JsonHelper.DeserializeStringToDictionary<string, object>(responseDict["header"].ToString());
+                if (headerDict["sysRespCode"].ToString() != "S_0000")
                 {
                     res.Success = false;
-                    res.ErrorMsg = dict002["sysRespDesc"].ToString();
-                    res.ErrorCode = dict002["sysRespCode"].ToString();
+                    res.ErrorMsg = headerDict["sysRespDesc"].ToString();
+                    res.ErrorCode = headerDict["sysRespCode"].ToString();
                     return res;
                 }
 
-                if (!dict001.ContainsKey("body"))
+                if (!responseDict.ContainsKey("body"))
                 {
                     throw new Exception(" Not Found Key [body]!");
                 }
                 //获取 body data
-                var dict003 = JsonHelper.DeserializeStringToDictionary<string, object>(dict001["body"].ToString());
+                var bodyDict = JsonHelper.DeserializeStringToDictionary<string, object>(responseDict["body"].ToString());
 
                 //业务返回码，0和-1按失败处理
-                if (dict003["retCode"].ToString() == "0" || dict003["retCode"].ToString() == "-1")
+                if (bodyDict["retCode"].ToString() == "0" || bodyDict["retCode"].ToString() == "-1")
                 {
                     //处理错误信息 返回普通错误信息
                     res.Success = false;
-                    res.ErrorMsg = dict003["errorMsg"].ToString();
-                    res.ErrorCode = dict003["errorCode"].ToString();
+                    res.ErrorMsg = bodyDict["errorMsg"].ToString();
+                    res.ErrorCode = bodyDict["errorCode"].ToString();
                     return res;
                 }
 
-                if (!dict003.ContainsKey("result"))
+                if (!bodyDict.ContainsKey("result"))
                 {
                     throw new Exception(" Not Found Key [result]!");
                 }
                 //获取回调结果列表
-                var resultList = JsonHelper.Deserialize<List<CreateAccountResponseDto>>(dict003["result"].ToString());
+                var resultList = JsonHelper.Deserialize<List<CreateAccountResponseDto>>(bodyDict["result"].ToString());
 
                 res.Success = true;
                 res.Result = resultList;
@@ -141,12 +141,12 @@ namespace QuaviNia.BaoFu.Payment
 
                 #region 获取DataContent数据封包
                 //data_content
-                Dictionary<string, string> paramDict001 = new Dictionary<string, string>
+                Dictionary<string, string> dataContentDict = new Dictionary<string, string>
                 {
                     {"body", input.Body.ToJsonStr() },
                     {"header", input.Header.ToJsonStr() },
                 };
-                var dataContent = JsonHelper.SerializeObject(paramDict001);
+                var dataContent = JsonHelper.SerializeObject(dataContentDict);
                 Log.LogInformation("ModifyAccount DataContentStr：{DataContentStr}", dataContent);
                 #endregion
 
@@ -158,14 +158,14 @@ namespace QuaviNia.BaoFu.Payment
                 //加密生成密文--上送公钥要加的密文（请求方）
                 var jiami = RSAUtil.EncryptRSAByPfx(dataContent, pfxFilePath, pfxFilePass);
                 //get请求url拼接 
-                Dictionary<string, string> paramDict002 = new Dictionary<string, string>{
+                Dictionary<string, string> urlParamDict = new Dictionary<string, string>{
                     { "memberId", input.Header.MemberId },//商户在宝付的唯一标识
                     { "terminalId", input.Header.TerminalId },//终端标识
                     { "serviceTp", input.Header.ServiceTp },//请求业务类型
                     { "verifyType", input.Header.VerifyType },//验签类型
                     { "content", jiami }                        //业务请求参数
                 };
-                var apiUrl = input.ApiUrl.Replace("{ServiceTp}", input.Header.ServiceTp) + "?" + HttpsUtil.GetParam(paramDict002);
+                var apiUrl = input.ApiUrl.Replace("{ServiceTp}", input.Header.ServiceTp) + "?" + HttpsUtil.GetParam(urlParamDict);
 
                 Log.LogInformation("ModifyAccount apiUrl：{ApiUrl}", apiUrl);
 
@@ -185,46 +185,46 @@ namespace QuaviNia.BaoFu.Payment
                 var strDecrypt = SecurityUtil.RSAUtil.DecryptRSAByCer(ret, cerFilePath);
                 Log.LogInformation("返回结果值：{DecryptStr}", strDecrypt);
                 //直接对数据进行解封
-                var dict001 = JsonHelper.DeserializeStringToDictionary<string, object>(strDecrypt);
-                if (!dict001.ContainsKey("header"))
+                var responseDict = JsonHelper.DeserializeStringToDictionary<string, object>(strDecrypt);
+                if (!responseDict.ContainsKey("header"))
                 {
                     throw new Exception("Not Found Key [header]!");
                 }
                 //获取返回码---0000表示验签通过
-                var dict002 = JsonHelper.DeserializeStringToDictionary<string, object>(dict001["header"].ToString());
-                if (dict002["sysRespCode"].ToString() != "S_0000")
+                var headerDict = JsonHelper.DeserializeStringToDictionary<string, object>(responseDict["header"].ToString());
+                if (headerDict["sysRespCode"].ToString() != "S_0000")
                 {
                     res.Success = false;
-                    res.ErrorMsg = dict002["sysRespDesc"].ToString();
-                    res.ErrorCode = dict002["sysRespCode"].ToString();
+                    res.ErrorMsg = headerDict["sysRespDesc"].ToString();
+                    res.ErrorCode = headerDict["sysRespCode"].ToString();
                     return res;
                 }
 
-                if (!dict001.ContainsKey("body"))
+                if (!responseDict.ContainsKey("body"))
                 {
                     throw new Exception(" Not Found Key [body]!");
                 }
                 //获取 body data
-                var dict003 = JsonHelper.DeserializeStringToDictionary<string, object>(dict001["body"].ToString());
+                var bodyDict = JsonHelper.DeserializeStringToDictionary<string, object>(responseDict["body"].ToString());
 
                 //业务返回码，0和-1按失败处理
-                if (dict003["retCode"].ToString() == "0" || dict003["retCode"].ToString() == "-1")
+                if (bodyDict["retCode"].ToString() == "0" || bodyDict["retCode"].ToString() == "-1")
                 {
                     //处理错误信息 返回普通错误信息
                     res.Success = false;
-                    res.ErrorMsg = dict003["errorMsg"].ToString();
-                    res.ErrorCode = dict003["errorCode"].ToString();
+                    res.ErrorMsg = bodyDict["errorMsg"].ToString();
+                    res.ErrorCode = bodyDict["errorCode"].ToString();
                     return res;
                 }
 
                 //获取返回结果
-                var resultList = new AccountModifyResponseDto
+                var resultData = new AccountModifyResponseDto
                 {
-                    ContractNo = dict003["contractNo"].ToString()
+                    ContractNo = bodyDict["contractNo"].ToString()
                 };
 
                 res.Success = true;
-                res.Result = resultList;
+                res.Result = resultData;
 
                 Log.LogInformation("宝付ModifyAccount success,response:{Response}", JsonHelper.SerializeObject(res));
 
@@ -252,12 +252,12 @@ namespace QuaviNia.BaoFu.Payment
 
                 #region 获取DataContent数据封包
                 //data_content
-                Dictionary<string, string> paramDict001 = new Dictionary<string, string>
+                Dictionary<string, string> dataContentDict = new Dictionary<string, string>
                 {
                     {"body", input.Body.ToJsonStr() },
                     {"header", input.Header.ToJsonStr() },
                 };
-                var dataContent = JsonHelper.SerializeObject(paramDict001);
+                var dataContent = JsonHelper.SerializeObject(dataContentDict);
                 Log.LogInformation("QueryAccount DataContentStr：{DataContentStr}", dataContent);
                 #endregion
 
@@ -269,14 +269,14 @@ namespace QuaviNia.BaoFu.Payment
                 //加密生成密文--上送公钥要加的密文（请求方）
                 var jiami = RSAUtil.EncryptRSAByPfx(dataContent, pfxFilePath, pfxFilePass);
                 //get请求url拼接 
-                Dictionary<string, string> paramDict002 = new Dictionary<string, string>{
+                Dictionary<string, string> urlParamDict = new Dictionary<string, string>{
                     { "memberId", input.Header.MemberId },//商户在宝付的唯一标识
                     { "terminalId", input.Header.TerminalId },//终端标识
                     { "serviceTp", input.Header.ServiceTp },//请求业务类型
                     { "verifyType", input.Header.VerifyType },//验签类型
                     { "content", jiami }                        //业务请求参数
                 };
-                var apiUrl = input.ApiUrl.Replace("{ServiceTp}", input.Header.ServiceTp) + "?" + HttpsUtil.GetParam(paramDict002);
+                var apiUrl = input.ApiUrl.Replace("{ServiceTp}", input.Header.ServiceTp) + "?" + HttpsUtil.GetParam(urlParamDict);
 
                 Log.LogInformation("QueryAccount apiUrl：{ApiUrl}", apiUrl);
 
@@ -296,43 +296,43 @@ namespace QuaviNia.BaoFu.Payment
                 var strDecrypt = SecurityUtil.RSAUtil.DecryptRSAByCer(ret, cerFilePath);
                 Log.LogInformation("返回结果值：{DecryptStr}", strDecrypt);
                 //直接对数据进行解封
-                var dict001 = JsonHelper.DeserializeStringToDictionary<string, object>(strDecrypt);
-                if (!dict001.ContainsKey("header"))
+                var responseDict = JsonHelper.DeserializeStringToDictionary<string, object>(strDecrypt);
+                if (!responseDict.ContainsKey("header"))
                 {
                     throw new Exception("Not Found Key [header]!");
                 }
                 //获取返回码---0000表示验签通过
-                var dict002 = JsonHelper.DeserializeStringToDictionary<string, object>(dict001["header"].ToString());
-                if (dict002["sysRespCode"].ToString() != "S_0000")
+                var headerDict = JsonHelper.DeserializeStringToDictionary<string, object>(responseDict["header"].ToString());
+                if (headerDict["sysRespCode"].ToString() != "S_0000")
                 {
                     res.Success = false;
-                    res.ErrorMsg = dict002["sysRespDesc"].ToString();
-                    res.ErrorCode = dict002["sysRespCode"].ToString();
+                    res.ErrorMsg = headerDict["sysRespDesc"].ToString();
+                    res.ErrorCode = headerDict["sysRespCode"].ToString();
                     return res;
                 }
 
-                if (!dict001.ContainsKey("body"))
+                if (!responseDict.ContainsKey("body"))
                 {
                     throw new Exception(" Not Found Key [body]!");
                 }
                 //获取 body data
-                var dict003 = JsonHelper.DeserializeStringToDictionary<string, object>(dict001["body"].ToString());
+                var bodyDict = JsonHelper.DeserializeStringToDictionary<string, object>(responseDict["body"].ToString());
 
                 //业务返回码
-                if (dict003["retCode"].ToString() != "1")
+                if (bodyDict["retCode"].ToString() != "1")
                 {
                     //处理错误信息 返回普通错误信息
                     res.Success = false;
-                    res.ErrorMsg = dict003["errorMsg"].ToString();
-                    res.ErrorCode = dict003["errorCode"].ToString();
+                    res.ErrorMsg = bodyDict["errorMsg"].ToString();
+                    res.ErrorCode = bodyDict["errorCode"].ToString();
                     return res;
                 }
 
                 //获取返回结果
-                var resultList = JsonHelper.Deserialize<CreateAccountQueryResponseDto>(dict003["result"].ToString());
+                var resultData = JsonHelper.Deserialize<CreateAccountQueryResponseDto>(bodyDict["result"].ToString());
 
                 res.Success = true;
-                res.Result = resultList;
+                res.Result = resultData;
 
                 Log.LogInformation("宝付QueryAccount success,response:{Response}", JsonHelper.SerializeObject(res));
 
@@ -366,9 +366,9 @@ namespace QuaviNia.BaoFu.Payment
                     return res;
                 }
                 //密文
-                var ev = input.Content["data_content"].ToString();
+                var cipherText = input.Content["data_content"].ToString();
                 //解密
-                var strDecrypt = SecurityUtil.RSAUtil.DecryptRSAByCer(ev, input.CerFileName);
+                var strDecrypt = SecurityUtil.RSAUtil.DecryptRSAByCer(cipherText, input.CerFileName);
                 Log.LogInformation("返回结果值：{DecryptStr}", strDecrypt);
                 //获取返回结果
                 var notifyData = JsonHelper.Deserialize<CreateAccountNotifyResponseDto>(strDecrypt);
@@ -399,12 +399,12 @@ namespace QuaviNia.BaoFu.Payment
 
                 #region 获取DataContent数据封包
                 //data_content
-                Dictionary<string, string> paramDict001 = new Dictionary<string, string>
+                Dictionary<string, string> dataContentDict = new Dictionary<string, string>
                 {
                     {"body", input.Body.ToJsonStr() },
                     {"header", input.Header.ToJsonStr() },
                 };
-                var dataContent = JsonHelper.SerializeObject(paramDict001);
+                var dataContent = JsonHelper.SerializeObject(dataContentDict);
                 Log.LogInformation("BalaceQuery DataContentStr：{DataContentStr}", dataContent);
                 #endregion
 
@@ -416,14 +416,14 @@ namespace QuaviNia.BaoFu.Payment
                 //加密生成密文--上送公钥要加的密文（请求方）
                 var jiami = RSAUtil.EncryptRSAByPfx(dataContent, pfxFilePath, pfxFilePass);
                 //get请求url拼接 
-                Dictionary<string, string> paramDict002 = new Dictionary<string, string>{
+                Dictionary<string, string> urlParamDict = new Dictionary<string, string>{
                     { "memberId", input.Header.MemberId },//商户在宝付的唯一标识
                     { "terminalId", input.Header.TerminalId },//终端标识
                     { "serviceTp", input.Header.ServiceTp },//请求业务类型
                     { "verifyType", input.Header.VerifyType },//验签类型
                     { "content", jiami }                        //业务请求参数
                 };
-                var apiUrl = input.ApiUrl.Replace("{ServiceTp}", input.Header.ServiceTp) + "?" + HttpsUtil.GetParam(paramDict002);
+                var apiUrl = input.ApiUrl.Replace("{ServiceTp}", input.Header.ServiceTp) + "?" + HttpsUtil.GetParam(urlParamDict);
 
                 Log.LogInformation("BalaceQuery apiUrl：{ApiUrl}", apiUrl);
 
@@ -443,40 +443,40 @@ namespace QuaviNia.BaoFu.Payment
                 var strDecrypt = SecurityUtil.RSAUtil.DecryptRSAByCer(ret, cerFilePath);
                 Log.LogInformation("返回结果值：{DecryptStr}", strDecrypt);
                 //直接对数据进行解封
-                var dict001 = JsonHelper.DeserializeStringToDictionary<string, object>(strDecrypt);
-                if (!dict001.ContainsKey("header"))
+                var responseDict = JsonHelper.DeserializeStringToDictionary<string, object>(strDecrypt);
+                if (!responseDict.ContainsKey("header"))
                 {
                     throw new Exception("Not Found Key [header]!");
                 }
                 //获取返回码---0000表示验签通过
-                var dict002 = JsonHelper.DeserializeStringToDictionary<string, object>(dict001["header"].ToString());
-                if (dict002["sysRespCode"].ToString() != "S_0000")
+                var headerDict = JsonHelper.DeserializeStringToDictionary<string, object>(responseDict["header"].ToString());
+                if (headerDict["sysRespCode"].ToString() != "S_0000")
                 {
                     res.Success = false;
-                    res.ErrorMsg = dict002["sysRespDesc"].ToString();
-                    res.ErrorCode = dict002["sysRespCode"].ToString();
+                    res.ErrorMsg = headerDict["sysRespDesc"].ToString();
+                    res.ErrorCode = headerDict["sysRespCode"].ToString();
                     return res;
                 }
 
-                if (!dict001.ContainsKey("body"))
+                if (!responseDict.ContainsKey("body"))
                 {
                     throw new Exception(" Not Found Key [body]!");
                 }
                 //获取 body data
-                var dict003 = JsonHelper.DeserializeStringToDictionary<string, object>(dict001["body"].ToString());
+                var bodyDict = JsonHelper.DeserializeStringToDictionary<string, object>(responseDict["body"].ToString());
 
                 //业务返回码
-                if (dict003["retCode"].ToString() != "1")
+                if (bodyDict["retCode"].ToString() != "1")
                 {
                     //处理错误信息 返回普通错误信息
                     res.Success = false;
-                    res.ErrorMsg = dict003["errorMsg"].ToString();
-                    res.ErrorCode = dict003["errorCode"].ToString();
+                    res.ErrorMsg = bodyDict["errorMsg"].ToString();
+                    res.ErrorCode = bodyDict["errorCode"].ToString();
                     return res;
                 }
 
                 //获取返回结果
-                var resultData = JsonHelper.Deserialize<BalaceQueryResponseDto>(dict001["body"].ToString());
+                var resultData = JsonHelper.Deserialize<BalaceQueryResponseDto>(responseDict["body"].ToString());
 
                 res.Success = true;
                 res.Result = resultData;
@@ -507,12 +507,12 @@ namespace QuaviNia.BaoFu.Payment
 
                 #region 获取DataContent数据封包
                 //data_content
-                Dictionary<string, string> paramDict001 = new Dictionary<string, string>
+                Dictionary<string, string> dataContentDict = new Dictionary<string, string>
                 {
                     {"body", input.Body.ToJsonStr() },
                     {"header", input.Header.ToJsonStr() },
                 };
-                var dataContent = JsonHelper.SerializeObject(paramDict001);
+                var dataContent = JsonHelper.SerializeObject(dataContentDict);
                 Log.LogInformation("AccWithdrawal DataContentStr：{DataContentStr}", dataContent);
                 #endregion
 
@@ -524,14 +524,14 @@ namespace QuaviNia.BaoFu.Payment
                 //加密生成密文--上送公钥要加的密文（请求方）
                 var jiami = RSAUtil.EncryptRSAByPfx(dataContent, pfxFilePath, pfxFilePass);
                 //get请求url拼接 
-                Dictionary<string, string> paramDict002 = new Dictionary<string, string>{
+                Dictionary<string, string> urlParamDict = new Dictionary<string, string>{
                     { "memberId", input.Header.MemberId },//商户在宝付的唯一标识
                     { "terminalId", input.Header.TerminalId },//终端标识
                     { "serviceTp", input.Header.ServiceTp },//请求业务类型
                     { "verifyType", input.Header.VerifyType },//验签类型
                     { "content", jiami }                        //业务请求参数
                 };
-                var apiUrl = input.ApiUrl.Replace("{ServiceTp}", input.Header.ServiceTp) + "?" + HttpsUtil.GetParam(paramDict002);
+                var apiUrl = input.ApiUrl.Replace("{ServiceTp}", input.Header.ServiceTp) + "?" + HttpsUtil.GetParam(urlParamDict);
 
                 Log.LogInformation("AccWithdrawal apiUrl：{ApiUrl}", apiUrl);
 
@@ -551,43 +551,43 @@ namespace QuaviNia.BaoFu.Payment
                 var strDecrypt = SecurityUtil.RSAUtil.DecryptRSAByCer(ret, cerFilePath);
                 Log.LogInformation("返回结果值：{DecryptStr}", strDecrypt);
                 //直接对数据进行解封
-                var dict001 = JsonHelper.DeserializeStringToDictionary<string, object>(strDecrypt);
-                if (!dict001.ContainsKey("header"))
+                var responseDict = JsonHelper.DeserializeStringToDictionary<string, object>(strDecrypt);
+                if (!responseDict.ContainsKey("header"))
                 {
                     throw new Exception("Not Found Key [header]!");
                 }
                 //获取返回码---0000表示验签通过
-                var dict002 = JsonHelper.DeserializeStringToDictionary<string, object>(dict001["header"].ToString());
-                if (dict002["sysRespCode"].ToString() != "S_0000")
+                var headerDict = JsonHelper.DeserializeStringToDictionary<string, object>(responseDict["header"].ToString());
+                if (headerDict["sysRespCode"].ToString() != "S_0000")
                 {
                     res.Success = false;
-                    res.ErrorMsg = dict002["sysRespDesc"].ToString();
-                    res.ErrorCode = dict002["sysRespCode"].ToString();
+                    res.ErrorMsg = headerDict["sysRespDesc"].ToString();
+                    res.ErrorCode = headerDict["sysRespCode"].ToString();
                     return res;
                 }
 
-                if (!dict001.ContainsKey("body"))
+                if (!responseDict.ContainsKey("body"))
                 {
                     throw new Exception(" Not Found Key [body]!");
                 }
                 //获取 body data
-                var dict003 = JsonHelper.DeserializeStringToDictionary<string, object>(dict001["body"].ToString());
+                var bodyDict = JsonHelper.DeserializeStringToDictionary<string, object>(responseDict["body"].ToString());
 
                 //业务返回码
-                if (dict003["retCode"].ToString() != "1")
+                if (bodyDict["retCode"].ToString() != "1")
                 {
                     //处理错误信息 返回普通错误信息
                     res.Success = false;
-                    res.ErrorMsg = dict003["errorMsg"].ToString();
-                    res.ErrorCode = dict003["errorCode"].ToString();
+                    res.ErrorMsg = bodyDict["errorMsg"].ToString();
+                    res.ErrorCode = bodyDict["errorCode"].ToString();
                     return res;
                 }
 
                 //获取返回结果
-                var resultList = JsonHelper.Deserialize<AccWithdrawalResponseDto>(dict001["body"].ToString());
+                var resultData = JsonHelper.Deserialize<AccWithdrawalResponseDto>(responseDict["body"].ToString());
 
                 res.Success = true;
-                res.Result = resultList;
+                res.Result = resultData;
 
                 Log.LogInformation("宝付AccWithdrawal success,response:{Response}", JsonHelper.SerializeObject(res));
 
@@ -615,12 +615,12 @@ namespace QuaviNia.BaoFu.Payment
 
                 #region 获取DataContent数据封包
                 //data_content
-                Dictionary<string, string> paramDict001 = new Dictionary<string, string>
+                Dictionary<string, string> dataContentDict = new Dictionary<string, string>
                 {
                     {"body", input.Body.ToJsonStr() },
                     {"header", input.Header.ToJsonStr() },
                 };
-                var dataContent = JsonHelper.SerializeObject(paramDict001);
+                var dataContent = JsonHelper.SerializeObject(dataContentDict);
                 Log.LogInformation("WithdrawalQuery DataContentStr：{DataContentStr}", dataContent);
                 #endregion
 
@@ -632,14 +632,14 @@ namespace QuaviNia.BaoFu.Payment
                 //加密生成密文--上送公钥要加的密文（请求方）
                 var jiami = RSAUtil.EncryptRSAByPfx(dataContent, pfxFilePath, pfxFilePass);
                 //get请求url拼接 
-                Dictionary<string, string> paramDict002 = new Dictionary<string, string>{
+                Dictionary<string, string> urlParamDict = new Dictionary<string, string>{
                     { "memberId", input.Header.MemberId },//商户在宝付的唯一标识
                     { "terminalId", input.Header.TerminalId },//终端标识
                     { "serviceTp", input.Header.ServiceTp },//请求业务类型
                     { "verifyType", input.Header.VerifyType },//验签类型
                     { "content", jiami }                        //业务请求参数
                 };
-                var apiUrl = input.ApiUrl.Replace("{ServiceTp}", input.Header.ServiceTp) + "?" + HttpsUtil.GetParam(paramDict002);
+                var apiUrl = input.ApiUrl.Replace("{ServiceTp}", input.Header.ServiceTp) + "?" + HttpsUtil.GetParam(urlParamDict);
 
                 Log.LogInformation("WithdrawalQuery apiUrl：{ApiUrl}", apiUrl);
 
@@ -659,43 +659,43 @@ namespace QuaviNia.BaoFu.Payment
                 var strDecrypt = SecurityUtil.RSAUtil.DecryptRSAByCer(ret, cerFilePath);
                 Log.LogInformation("返回结果值：{DecryptStr}", strDecrypt);
                 //直接对数据进行解封
-                var dict001 = JsonHelper.DeserializeStringToDictionary<string, object>(strDecrypt);
-                if (!dict001.ContainsKey("header"))
+                var responseDict = JsonHelper.DeserializeStringToDictionary<string, object>(strDecrypt);
+                if (!responseDict.ContainsKey("header"))
                 {
                     throw new Exception("Not Found Key [header]!");
                 }
                 //获取返回码---0000表示验签通过
-                var dict002 = JsonHelper.DeserializeStringToDictionary<string, object>(dict001["header"].ToString());
-                if (dict002["sysRespCode"].ToString() != "S_0000")
+                var headerDict = JsonHelper.DeserializeStringToDictionary<string, object>(responseDict["header"].ToString());
+                if (headerDict["sysRespCode"].ToString() != "S_0000")
                 {
                     res.Success = false;
-                    res.ErrorMsg = dict002["sysRespDesc"].ToString();
-                    res.ErrorCode = dict002["sysRespCode"].ToString();
+                    res.ErrorMsg = headerDict["sysRespDesc"].ToString();
+                    res.ErrorCode = headerDict["sysRespCode"].ToString();
                     return res;
                 }
 
-                if (!dict001.ContainsKey("body"))
+                if (!responseDict.ContainsKey("body"))
                 {
                     throw new Exception(" Not Found Key [body]!");
                 }
                 //获取 body data
-                var dict003 = JsonHelper.DeserializeStringToDictionary<string, object>(dict001["body"].ToString());
+                var bodyDict = JsonHelper.DeserializeStringToDictionary<string, object>(responseDict["body"].ToString());
 
                 //业务返回码
-                if (dict003["retCode"].ToString() != "1")
+                if (bodyDict["retCode"].ToString() != "1")
                 {
                     //处理错误信息 返回普通错误信息
                     res.Success = false;
-                    res.ErrorMsg = dict003["errorMsg"].ToString();
-                    res.ErrorCode = dict003["errorCode"].ToString();
+                    res.ErrorMsg = bodyDict["errorMsg"].ToString();
+                    res.ErrorCode = bodyDict["errorCode"].ToString();
                     return res;
                 }
 
                 //获取返回结果
-                var resultList = JsonHelper.Deserialize<WithdrawalQueryResponseDto>(dict001["body"].ToString());
+                var resultData = JsonHelper.Deserialize<WithdrawalQueryResponseDto>(responseDict["body"].ToString());
 
                 res.Success = true;
-                res.Result = resultList;
+                res.Result = resultData;
 
                 Log.LogInformation("宝付WithdrawalQuery success,response:{Response}", JsonHelper.SerializeObject(res));
 
@@ -729,9 +729,9 @@ namespace QuaviNia.BaoFu.Payment
                     return res;
                 }
                 //密文
-                var ev = input.Content["data_content"].ToString();
+                var cipherText = input.Content["data_content"].ToString();
                 //解密
-                var strDecrypt = SecurityUtil.RSAUtil.DecryptRSAByCer(ev, input.CerFileName);
+                var strDecrypt = SecurityUtil.RSAUtil.DecryptRSAByCer(cipherText, input.CerFileName);
                 Log.LogInformation("返回结果值：{DecryptStr}", strDecrypt);
                 //获取返回结果
                 var notifyData = JsonHelper.Deserialize<WithdrawalNotifyResponseDto>(strDecrypt);
