@@ -71,8 +71,8 @@ namespace QuaviNia.BaoFu.Payment
                     }
                     Log.LogInformation("[splitInfoList]:" + input.Parms.SplitInfoList);
 
-                    var strings = JXDConvert.JSONToObject<object[]>(input.Parms.SplitInfoList);
-                    content.Add("splitInfoList", strings);
+                    var splitInfoList = JXDConvert.JSONToObject<object[]>(input.Parms.SplitInfoList);
+                    content.Add("splitInfoList", splitInfoList);
                 }
                 data.Add("dataContent", ToXMLJSON.ObjectToXmlJson(content, "JSON"));
 
