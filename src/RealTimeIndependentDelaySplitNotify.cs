@@ -29,7 +29,7 @@ namespace QuaviNia.BaoFu.Payment
             Dictionary<string, string> dic = JsonHelper.DeserializeStringToDictionary<string, string>(input.Content);
             Log.LogInformation("接收到的分账参数：{Name}", Util.ToXMLJSON.ObjectToXmlJson(dic, "JSON"));
 
-            string needverifystring =
+            string needVerifyString =
                   "orgNo|" +
                   "merchantNo|" +
                   "terminalNo|" +
@@ -42,15 +42,14 @@ namespace QuaviNia.BaoFu.Payment
                  "orderId|" +
                  "errorMsg";
 
-            bool pp = Util.Tools.ContainsKeyIsExists(needverifystring + "|signature", dic);
+            bool pp = Util.Tools.ContainsKeyIsExists(needVerifyString + "|signature", dic);
 
-            string strve = "";
-            strve = Util.Tools.VerifyString(needverifystring, dic);
+            string strVerify = Util.Tools.VerifyString(needVerifyString, dic);
 
-            Log.LogInformation("验签拼接值：{Data}", strve);
+            Log.LogInformation("验签拼接值：{Data}", strVerify);
             if (string.IsNullOrWhiteSpace(dic["signature"]))
                 throw new Exception("signature is Empty");
-            if (SecurityUtil.SignatureUtils.verifySignature(input.CerFileName, strve, dic["signature"]))
+            if (SecurityUtil.SignatureUtils.verifySignature(input.CerFileName, strVerify, dic["signature"]))
             {
                 Log.LogInformation("验签成功");
             }

@@ -42,8 +42,7 @@ namespace QuaviNia.BaoFu.Payment
                 "errorMsg";
             bool pp = Util.Tools.ContainsKeyIsExists(needVerifyString + "|signature", dic);
 
-            string strVerify = "";
-            strVerify = Util.Tools.VerifyString(needVerifyString, dic);
+            string strVerify = Util.Tools.VerifyString(needVerifyString, dic);
             Log.LogInformation("验签拼接值：{Data}", strVerify);
             if (string.IsNullOrWhiteSpace(dic["signature"]))
                 throw new Exception("signature is Empty");
